@@ -160,6 +160,17 @@ namespace WindowsFormsApplication1
             return ringOn;
         }
 
+        // В этой версии у событий нет выключения и перезагрузки компьютера (их вызывает ShutdownForm версии 5.0)
+        public bool IsShutdown()
+        {
+            return false;
+        }
+
+        public bool IsReset()
+        {
+            return false;
+        }
+
         public void Clear()
         {
             active = false;

@@ -80,7 +80,7 @@ namespace ElvoVoUpdater
                 Stream streamLatestRecomendations = null;
                 try
                 {
-                    streamLatestRecomendations = wc.OpenRead("https://updates.example/recommendations.txt");                    
+                    streamLatestRecomendations = wc.OpenRead(Properties.Settings.Default.RecommendationsUrl);                    
                 }
                 catch (WebException wEx)
                 {
@@ -195,14 +195,14 @@ namespace ElvoVoUpdater
                 }
                 
                 informationBox.AppendText("Closing the ElvoVo process... \r\n");
-                bool await = true;
+                bool @await = true;
                 Process [] processes = Process.GetProcessesByName("ElvoVo");
                 for (int i = 0; i < processes.Length; ++i )
                 {
                     //посылаем всем ElvoVo-процессам сообщение, чтобы они закрылись
                     if (processes[i] != null)
                     {
-                        await = SendNotifyMessage((IntPtr)HWND_BROADCAST, WM_CLOSE_MESSAGE, new IntPtr(43947), new IntPtr(47802));
+                        @await = SendNotifyMessage((IntPtr)HWND_BROADCAST, WM_CLOSE_MESSAGE, new IntPtr(43947), new IntPtr(47802));
                         Thread.Sleep(5000);
                         if (!processes[i].HasExited)
                         {

@@ -12,5 +12,14 @@ namespace ElvoVoUpdater.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://updates.example/recommendations.txt")]
+        public string RecommendationsUrl {
+            get {
+                return ((string)(this["RecommendationsUrl"]));
+            }
+        }
     }
 }
