@@ -97,7 +97,7 @@ namespace WindowsFormsApplication1
             this.contextHelpLabel.ForeColor = System.Drawing.Color.White;
             this.contextHelpLabel.Location = new System.Drawing.Point(0, 16);
             this.contextHelpLabel.Name = "contextHelpLabel";
-            this.contextHelpLabel.Size = new System.Drawing.Size(250, 34);
+            this.contextHelpLabel.Size = new System.Drawing.Size(250, 184);
             this.contextHelpLabel.TabIndex = 1;
             this.contextHelpLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
@@ -111,7 +111,7 @@ namespace WindowsFormsApplication1
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = System.Drawing.Color.Black;
-            this.ClientSize = new System.Drawing.Size(250, 50);
+            this.ClientSize = new System.Drawing.Size(250, 200);
             this.Controls.Add(this.contextHelpLabel);
             this.Controls.Add(this.trayButton);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
