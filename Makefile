@@ -18,11 +18,11 @@ $(BIN)/libuser32.so: stubs/user32.c
 	gcc -shared -fPIC -o $@ $<
 
 tests/ElvoVo.Tests.dll: all $(wildcard tests/*.cs)
-	mcs -target:library -pkg:nunit -r:System.Windows.Forms -r:System.Drawing -r:$(BIN)/ElvoVo.exe -out:$@ tests/*.cs
+	mcs -target:library -nowarn:618 -pkg:nunit -r:System.Windows.Forms -r:System.Drawing -r:$(BIN)/ElvoVo.exe -out:$@ tests/*.cs
 
 test: tests/ElvoVo.Tests.dll
 	cp $(BIN)/ElvoVo.exe $(BIN)/libuser32.so tests/
-	xvfb-run -a nunit-console -nologo tests/ElvoVo.Tests.dll
+	xvfb-run -a nunit-console -nologo -noshadow -noresult tests/ElvoVo.Tests.dll
 
 run: all
 	stubs/run-with-stubs
