@@ -1,8 +1,5 @@
 # ElvoVo and ElvoVoUpdater under Mono: see README.md
 BIN = bin
-DISPLAY_NUM = :99
-LICENCE_PORT = 8731
-UPDATE_PORT = 8732
 export MONO_IOMAP = all
 
 all: $(BIN)/ElvoVo.exe $(BIN)/ElvoVoUpdater.exe $(BIN)/libuser32.so
@@ -30,7 +27,4 @@ run: all
 run-updater: all
 	stubs/run-with-stubs --updater
 
-clean:
-	rm -rf $(BIN) 001_MyTimer/obj 002_ElvoVoUpdater/obj tests/*.dll tests/*.exe tests/*.so
-
-.PHONY: all test run run-updater clean
+.PHONY: all test run run-updater
