@@ -16,7 +16,7 @@ namespace ElvoVo.Tests
     {
         protected MainForm mainForm;
         protected static readonly string startupPath = Application.StartupPath;
-        protected static readonly string top = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
+        public static readonly string top = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
 
         [SetUp]
         public void StartElvoVo()

@@ -12,7 +12,7 @@ namespace ElvoVo.Tests
     public class UpdaterTests
     {
         const int PORT = 18732;
-        static readonly string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../bin"));
+        static readonly string bin = Path.Combine(ElvoVoFixture.top, "bin");
         string folder, offer;
         Process updateServer;
 
