@@ -3,6 +3,8 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using NUnit.Framework;
 using WindowsFormsApplication1;
@@ -209,6 +211,40 @@ namespace ElvoVo.Tests
             {
                 File.Delete(Path.Combine(startupPath, "ElvoVo.exe"));
             }
+        }
+
+        [DllImport("user32")]
+        static extern int RegisterWindowMessage(string message);
+
+        // Hands a window message to MainForm's window procedure, as Windows would.
+        void Send(int message)
+        {
+            object[] args = { Message.Create(mainForm.Handle, message, IntPtr.Zero, IntPtr.Zero) };
+            typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm, args);
+        }
+
+        [Test]
+        public void QuickCallKeyShowsTheHiddenMainWindow()
+        {
+            mainForm.Hide();
+            Send(0x0312);   // WM_HOTKEY
+            Assert.IsTrue(mainForm.Visible);
+        }
+
+        [Test]
+        public void UpdatersCloseMessageSavesTheEventsAndEndsElvoVo()
+        {
+            MainForm.alarmEvents[6].SetDateTime(0, 8, 1, 1, 2027, "Gym", true);
+            MainForm.alarmEvents[6].On();
+            MainForm.alarmEvents[6].SaveEvent(6);
+            MainForm.alarmEvents[6].Off();
+
+            Send(RegisterWindowMessage("CloseTheElvoVo"));
+
+            AlarmEvent saved = new AlarmEvent(mainForm);
+            saved.LoadEvent(6);
+            Assert.IsFalse(saved.IsActive(), "saved again");
+            Assert.IsFalse(mainForm.trayIcon.Visible);
         }
 
         [Test]
