@@ -170,8 +170,12 @@ namespace ElvoVo.Tests
         [Test]
         public void OptionsAreSavedAndChangeTheLanguage()
         {
+            // Windows always has the startup key; Mono's registry gets it here.
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").Close();
             OptionsForm options = OpenFromMenu<OptionsForm>("optionsItem");
             Get<ComboBox>(options, "languageCheck").SelectedIndex = 1;
+            Get<CheckBox>(options, "autorunBox").Checked = true;
+            Assert.IsTrue(OptionsForm.CheckAutorun());
             Get<CheckBox>(options, "alarmSoundOnly").Checked = true;
             Get<CheckBox>(options, "shiftModBox").Checked = true;
             typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -183,7 +187,7 @@ namespace ElvoVo.Tests
             Click(Get<PictureBox>(options, "optCloseButton"));
 
             MainForm.ChangeLanguage(0);
-            MainForm.alarmSoundOnly = MainForm.shiftMod = false;
+            MainForm.autorun = MainForm.alarmSoundOnly = MainForm.shiftMod = false;
             MainForm.scKey = Keys.None;
             Restart();
 
@@ -192,6 +196,11 @@ namespace ElvoVo.Tests
             Assert.IsTrue(MainForm.shiftMod);
             Assert.AreEqual(Keys.F9, MainForm.scKey);
             Assert.AreEqual("Calendar", Get<ToolStripMenuItem>(mainForm, "calendarItem").Text);
+
+            // Opened with autorun on, then turned off.
+            Assert.IsTrue(MainForm.autorun);
+            Get<CheckBox>(OpenFromMenu<OptionsForm>("optionsItem"), "autorunBox").Checked = false;
+            Assert.IsFalse(OptionsForm.CheckAutorun());
         }
 
         [Test]

@@ -122,14 +122,10 @@ namespace WindowsFormsApplication1
         public static bool CheckAutorun()
         {
             Microsoft.Win32.RegistryKey rk;
-            String account = Environment.UserDomainName + "\\" + Environment.UserName;
-            RegistrySecurity rs = new RegistrySecurity();
-            rs.AddAccessRule(new RegistryAccessRule(account, RegistryRights.FullControl, AccessControlType.Allow));
 
             if (Environment.Is64BitOperatingSystem)
             {
-                rk = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Registry64).OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\", true);
-                rk.SetAccessControl(rs);
+                rk = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Registry64).OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\");
                 if (rk.GetValue("ElvoVo") != null)
                     return true;
                 else
@@ -137,8 +133,7 @@ namespace WindowsFormsApplication1
             }
             else
             {
-                rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\", true);
-                rk.SetAccessControl(rs);
+                rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\");
                 if (rk.GetValue("ElvoVo") != null)
                     return true;
                 else
@@ -149,9 +144,6 @@ namespace WindowsFormsApplication1
         private void SetAutorun(bool state)
         {
             Microsoft.Win32.RegistryKey rk;
-            String account = Environment.UserDomainName + "\\" + Environment.UserName;
-            RegistrySecurity rs = new RegistrySecurity();
-            rs.AddAccessRule(new RegistryAccessRule(account, RegistryRights.FullControl, AccessControlType.Allow));
             
             if (Environment.Is64BitOperatingSystem)
             {
@@ -161,8 +153,6 @@ namespace WindowsFormsApplication1
             {
                 rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\", true);
             }
-
-            rk.SetAccessControl(rs);
 
             if (state)
             {
