@@ -260,7 +260,7 @@ namespace ElvoVo.Tests
         public void ActivationRefusesAShortKeyWithoutAskingAndA19CharacterKeyAfterAsking()
         {
             MainForm.ChangeLanguage(1);
-            AForm activation = OpenFromMenu<AForm>("proItem");
+            ActivationForm activation = OpenFromMenu<ActivationForm>("proItem");
             Label warning = Get<Label>(activation, "warningLabel");
             IWebProxy proxy = WebRequest.DefaultWebProxy;
             try

@@ -332,7 +332,7 @@ namespace WindowsFormsApplication1
 
         private void proItem_Click(object sender, EventArgs e)
         {
-            ShowMenuForm(3, delegate { return new AForm(this); });
+            ShowMenuForm(3, delegate { return new ActivationForm(this); });
         }
 
         private void aboutItem_Click(object sender, EventArgs e)

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace WindowsFormsApplication1
 {
-	public class AForm : Form
+	public class ActivationForm : Form
 	{
 		const int SID_CAPTION = 0;
 		const int SID_NOTE = 1;
@@ -48,7 +48,7 @@ namespace WindowsFormsApplication1
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AForm));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActivationForm));
 			this.closeButton = new System.Windows.Forms.PictureBox();
 			this.keyEdit = new System.Windows.Forms.TextBox();
 			this.resetButton = new System.Windows.Forms.PictureBox();
@@ -162,7 +162,7 @@ namespace WindowsFormsApplication1
 			this.buttonsList.Images.SetKeyName(4, "act_buttons_ah.png");
 			this.buttonsList.Images.SetKeyName(5, "act_buttons_ad.png");						
 			// 
-			// AForm
+			// ActivationForm
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -178,12 +178,12 @@ namespace WindowsFormsApplication1
 			this.Controls.Add(this.keyEdit);
 			this.Controls.Add(this.closeButton);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-			this.Name = "AForm";
+			this.Name = "ActivationForm";
 			this.ShowInTaskbar = false;
-			this.Text = "AForm";
+			this.Text = "ActivationForm";
 			this.TopMost = true;
-			this.Load += new System.EventHandler(this.AForm_Load);
-			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.AForm_MouseMove);
+			this.Load += new System.EventHandler(this.ActivationForm_Load);
+			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ActivationForm_MouseMove);
 			((System.ComponentModel.ISupportInitialize)(this.closeButton)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.resetButton)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.activateButton)).EndInit();
@@ -194,7 +194,7 @@ namespace WindowsFormsApplication1
 		private string[] strLabels = new string[20];
 		private string[] strTips = new string[20];
 
-		public AForm(MainForm p_mainForm)
+		public ActivationForm(MainForm p_mainForm)
 		{
 			strLabels[0] = "Код активации";
 			strLabels[1] = "Получить код можно на ";
@@ -231,7 +231,7 @@ namespace WindowsFormsApplication1
 			AdjustFormSize();
 		}
 
-		private void AForm_Load(object sender, EventArgs e)
+		private void ActivationForm_Load(object sender, EventArgs e)
 		{
 			// Загружаем кнопки из формы
 			closeButton.Image  = mainForm.trayImageList.Images[0];
@@ -282,7 +282,7 @@ namespace WindowsFormsApplication1
             newGraphics.Dispose();
 		}
 		
-		private void AForm_MouseMove(object sender, MouseEventArgs e)
+		private void ActivationForm_MouseMove(object sender, MouseEventArgs e)
 		{
 			mainForm.SetContextHelpText(strTips[SID_DEFAULT + 10 * MainForm.GetLanguage()]);
 		}
