@@ -42,7 +42,7 @@ namespace WindowsFormsApplication1
             this.trayButton.Size = new System.Drawing.Size(250, 20);
             this.trayButton.TabIndex = 0;
             this.trayButton.TabStop = false;
-            this.trayButton.Click += new System.EventHandler(this.pictureBox1_Click);
+            this.trayButton.Click += new System.EventHandler(this.trayButton_Click);
             this.trayButton.MouseLeave += new System.EventHandler(this.trayButton_MouseLeave);
             this.trayButton.MouseMove += new System.Windows.Forms.MouseEventHandler(this.trayButton_MouseMove);
             // 

@@ -19,8 +19,8 @@ namespace WindowsFormsApplication1
         {
             strHints[SID_DEFAULT] = "Список событий";
             strHints[SID_TRAY_BUTTON] = "Закрыть список событий";
-            strHints[MAX_ITEMS] = "Event list";
-            strHints[MAX_ITEMS + SID_TRAY_BUTTON] = "Close the event list";
+            strHints[10 + SID_DEFAULT] = "Event list";
+            strHints[10 + SID_TRAY_BUTTON] = "Close the event list";
 
             mainForm = p_mainForm;
 
@@ -77,7 +77,7 @@ namespace WindowsFormsApplication1
             g.Dispose();
         }
 
-        private void pictureBox1_Click(object sender, EventArgs e)
+        private void trayButton_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -85,13 +85,13 @@ namespace WindowsFormsApplication1
         private void trayButton_MouseMove(object sender, MouseEventArgs e)
         {
             trayButton.Image = mainForm.trayImageList.Images[1];
-            mainForm.SetContextHelpText(strHints[SID_TRAY_BUTTON + MAX_ITEMS * MainForm.GetLanguage()]);
+            mainForm.SetContextHelpText(strHints[SID_TRAY_BUTTON + 10 * MainForm.GetLanguage()]);
         }
 
         private void trayButton_MouseLeave(object sender, EventArgs e)
         {
             trayButton.Image = mainForm.trayImageList.Images[0];
-            mainForm.SetContextHelpText(strHints[SID_DEFAULT + MAX_ITEMS * MainForm.GetLanguage()]);
+            mainForm.SetContextHelpText(strHints[SID_DEFAULT + 10 * MainForm.GetLanguage()]);
         }
 
         private void itemDescriptionBox_Enter(object sender, EventArgs e)

@@ -29,7 +29,7 @@ namespace WindowsFormsApplication1
         public CalendarForm(MainForm p_mainForm)
         {
             // Set strings.
-            this.strMonths = new string[STR_PER_LANG * 2 + 5];
+            this.strMonths = new string[12 * 2];
             this.strMonths[0] = "Январь";
             this.strMonths[1] = "Февраль";
             this.strMonths[2] = "Март";
@@ -40,7 +40,7 @@ namespace WindowsFormsApplication1
             this.strMonths[7] = "Август";
             this.strMonths[8] = "Сентябрь";
             this.strMonths[9] = "Октябрь";
-            this.strMonths[STR_PER_LANG] = "Ноябрь";
+            this.strMonths[10] = "Ноябрь";
             this.strMonths[11] = "Декабрь";
             this.strMonths[12] = "January";
             this.strMonths[13] = "February";
@@ -55,7 +55,7 @@ namespace WindowsFormsApplication1
             this.strMonths[22] = "November";
             this.strMonths[23] = "December";
             
-            this.strTips = new string[10 * 2];
+            this.strTips = new string[STR_PER_LANG * 2];
             this.strTips[0] = "Календарь";
             this.strTips[1] = "Закрыть календарь";
             this.strTips[2] = "Текущий месяц";
@@ -153,7 +153,7 @@ namespace WindowsFormsApplication1
             this.daysOfWeekPicture.Image = this.daysOfWeekPictures.Images[MainForm.GetLanguage()];
             this.prevMonthButton.Image = this.monthButtons.Images[0];
             this.nextMonthButton.Image = this.monthButtons.Images[3];
-            this.monthLabel.Text = this.strMonths[this.month - 1 + STR_PER_LANG * MainForm.GetLanguage()];
+            this.monthLabel.Text = this.strMonths[this.month - 1 + 12 * MainForm.GetLanguage()];
             this.CreateCalendar();
             this.SetCalendar(this.year, this.month);
         }
@@ -185,47 +185,47 @@ namespace WindowsFormsApplication1
                 date = new DateTime(p_year, p_month, i + 1);
 
                 // Calculate day of week.
-                if (date.DayOfWeek == DayOfWeek.Sunday) row = 6;
-                else row = (int)date.DayOfWeek - 1;
+                if (date.DayOfWeek == DayOfWeek.Sunday) col = 6;
+                else col = (int)date.DayOfWeek - 1;
 
-                if (row > 4)
+                if (col > 4)
                 {
-                    this.monthDays[col, row].SetDate(date.Year, date.Month, date.Day);
-                    this.monthDays[col, row].SetForeColor(Color.Red);
-                    this.monthDays[col, row].SetBackColor(Color.Transparent);
-                    this.monthDays[col, row].SetBackgroundState(0);
+                    this.monthDays[row, col].SetDate(date.Year, date.Month, date.Day);
+                    this.monthDays[row, col].SetForeColor(Color.Red);
+                    this.monthDays[row, col].SetBackColor(Color.Transparent);
+                    this.monthDays[row, col].SetBackgroundState(0);
                 }
                 else
                 {
-                    this.monthDays[col, row].SetDate(date.Year, date.Month, date.Day);
-                    this.monthDays[col, row].SetForeColor(Color.White);
-                    this.monthDays[col, row].SetBackColor(Color.Transparent);
-                    this.monthDays[col, row].SetBackgroundState(0);
+                    this.monthDays[row, col].SetDate(date.Year, date.Month, date.Day);
+                    this.monthDays[row, col].SetForeColor(Color.White);
+                    this.monthDays[row, col].SetBackColor(Color.Transparent);
+                    this.monthDays[row, col].SetBackgroundState(0);
                 }
 
                 if(date == DateTime.Today)
                 {
-                    this.monthDays[col, row].SetDate(date.Year, date.Month, date.Day);
-                    this.monthDays[col, row].SetBackgroundState(1);
+                    this.monthDays[row, col].SetDate(date.Year, date.Month, date.Day);
+                    this.monthDays[row, col].SetBackgroundState(1);
                 }
 
                 if (this.mainForm.calendarEvents[date.DayOfYear].IsActive())
                 {
-                    this.monthDays[col, row].SetForeColor(Color.Pink);
+                    this.monthDays[row, col].SetForeColor(Color.Pink);
                 }
 
                 if (this.mainForm.calendarEvents[367].IsActive())
                 {
-                    this.monthDays[col, row].SetShedule(this.mainForm.calendarEvents[367]);
+                    this.monthDays[row, col].SetShedule(this.mainForm.calendarEvents[367]);
                 }
 
-                if (this.monthDays[col,row].IsEditing())
+                if (this.monthDays[row,col].IsEditing())
                 {
-                    this.monthDays[col, row].SetForeColor(Color.Yellow);
+                    this.monthDays[row, col].SetForeColor(Color.Yellow);
                 }
 
-                this.monthDays[col, row].SetVisible(true);
-                if (row == 6) col++;
+                this.monthDays[row, col].SetVisible(true);
+                if (col == 6) row++;
             }
             this.monthLabel.Text = this.strMonths[p_month - 1 + 12 * MainForm.GetLanguage()] + " " + this.year.ToString();
         }
@@ -243,48 +243,48 @@ namespace WindowsFormsApplication1
                 date = new DateTime(this.year, this.month, i + 1);
 
                 // Calculate day of week.
-                if (date.DayOfWeek == DayOfWeek.Sunday) row = 6;
-                else row = (int)date.DayOfWeek - 1;
+                if (date.DayOfWeek == DayOfWeek.Sunday) col = 6;
+                else col = (int)date.DayOfWeek - 1;
 
-                if (row > 4)
+                if (col > 4)
                 {
-                    this.monthDays[col, row].SetDate(date.Year, date.Month, date.Day);
-                    this.monthDays[col, row].SetForeColor(Color.Red);
-                    this.monthDays[col, row].SetBackColor(Color.Transparent);
-                    this.monthDays[col, row].SetBackgroundState(0);
+                    this.monthDays[row, col].SetDate(date.Year, date.Month, date.Day);
+                    this.monthDays[row, col].SetForeColor(Color.Red);
+                    this.monthDays[row, col].SetBackColor(Color.Transparent);
+                    this.monthDays[row, col].SetBackgroundState(0);
                 }
                 else
                 {
-                    this.monthDays[col, row].SetDate(date.Year, date.Month, date.Day);
-                    this.monthDays[col, row].SetForeColor(Color.White);
-                    this.monthDays[col, row].SetBackColor(Color.Transparent);
-                    this.monthDays[col, row].SetBackgroundState(0);
+                    this.monthDays[row, col].SetDate(date.Year, date.Month, date.Day);
+                    this.monthDays[row, col].SetForeColor(Color.White);
+                    this.monthDays[row, col].SetBackColor(Color.Transparent);
+                    this.monthDays[row, col].SetBackgroundState(0);
                 }
 
                 if (date == DateTime.Today)
                 {
-                    this.monthDays[col, row].SetDate(date.Year, date.Month, date.Day);
-                    this.monthDays[col, row].SetBackgroundState(1);
+                    this.monthDays[row, col].SetDate(date.Year, date.Month, date.Day);
+                    this.monthDays[row, col].SetBackgroundState(1);
                 }
 
                 if (this.mainForm.calendarEvents[date.DayOfYear].IsActive())
                 {
-                    this.monthDays[col, row].SetForeColor(Color.Pink);
+                    this.monthDays[row, col].SetForeColor(Color.Pink);
                 }
 
                 if (this.mainForm.calendarEvents[367].IsActive())
                 {
-                    this.monthDays[col, row].SetShedule(this.mainForm.calendarEvents[367]);
+                    this.monthDays[row, col].SetShedule(this.mainForm.calendarEvents[367]);
                 }
 
-                if (this.monthDays[col, row].IsEditing())
+                if (this.monthDays[row, col].IsEditing())
                 {
-                    this.monthDays[col, row].SetForeColor(Color.Yellow);
+                    this.monthDays[row, col].SetForeColor(Color.Yellow);
                 }
                 
                 
-                this.monthDays[col, row].SetVisible(true);
-                if (row == 6) col++;
+                this.monthDays[row, col].SetVisible(true);
+                if (col == 6) row++;
             }
             this.monthLabel.Text = this.strMonths[this.month - 1 + 12 * MainForm.GetLanguage()] + " " + this.year.ToString();
         }

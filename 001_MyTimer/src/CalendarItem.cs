@@ -44,7 +44,7 @@ namespace WindowsFormsApplication1
             this.weekOfMonth = p_weekOfMonth;
             this.dayOfWeek = p_dayOfWeek;
             this.posX = OFFSET_X + this.dayOfWeek * ITEM_WIDTH;
-            this.posY = OFFSET_Y + this.weekOfMonth * ITEM_WIDTH;
+            this.posY = OFFSET_Y + this.weekOfMonth * ITEM_HEIGHT;
 
             this.dayLabel = new Label();
             this.dayLabel.Text = this.date.Day.ToString();

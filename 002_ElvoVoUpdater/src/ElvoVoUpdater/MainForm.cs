@@ -160,7 +160,7 @@ namespace ElvoVoUpdater
                 }
 
                 //загрузка файлов в папку /updates
-                string dirName = "";
+                string filePath = "";
                 informationBox.AppendText("Downloading the files... \r\n");
                 if (filesCount != 0)
                 {
@@ -168,11 +168,11 @@ namespace ElvoVoUpdater
                     {
                         if (filesToDownload[i] != null && filesToDownload[i] != "")
                         {
-                            dirName = Application.StartupPath + "\\updates\\" + System.IO.Path.GetFileName(filesToDownload[i]);
+                            filePath = Application.StartupPath + "\\updates\\" + System.IO.Path.GetFileName(filesToDownload[i]);
                             try
                             {
-                                informationBox.AppendText("Copy from\r\n" + filesToDownload[i] + "\r\nto\r\n " + dirName + " ...\r\n");
-                                wc.DownloadFile(filesToDownload[i], dirName);
+                                informationBox.AppendText("Copy from\r\n" + filesToDownload[i] + "\r\nto\r\n " + filePath + " ...\r\n");
+                                wc.DownloadFile(filesToDownload[i], filePath);
                                 informationBox.AppendText("Successfull! \r\n");
                             }
                             catch (Exception ex)
@@ -195,14 +195,14 @@ namespace ElvoVoUpdater
                 }
                 
                 informationBox.AppendText("Closing the ElvoVo process... \r\n");
-                bool @await = true;
+                bool messageSent = true;
                 Process [] processes = Process.GetProcessesByName("ElvoVo");
                 for (int i = 0; i < processes.Length; ++i )
                 {
                     //посылаем всем ElvoVo-процессам сообщение, чтобы они закрылись
                     if (processes[i] != null)
                     {
-                        @await = SendNotifyMessage((IntPtr)HWND_BROADCAST, WM_CLOSE_MESSAGE, new IntPtr(43947), new IntPtr(47802));
+                        messageSent = SendNotifyMessage((IntPtr)HWND_BROADCAST, WM_CLOSE_MESSAGE, new IntPtr(43947), new IntPtr(47802));
                         Thread.Sleep(5000);
                         if (!processes[i].HasExited)
                         {
@@ -351,15 +351,15 @@ namespace ElvoVoUpdater
 
         private void ShowMessageAndExit(int messageId, string additionInfo, ToolTipIcon tipIcon)
         {
-            int iteration = 0;
+            int language = 0;
             if (Thread.CurrentThread.CurrentCulture.ToString() == "ru-RU")
-                iteration = 0;
+                language = 0;
             else
-                iteration = 1;
+                language = 1;
 
             clipboardData = additionInfo;
-            updaterIcon.BalloonTipTitle = messages[0 + iteration * STR_PER_LANG];
-            updaterIcon.BalloonTipText = messages[messageId+iteration*STR_PER_LANG] +additionInfo;
+            updaterIcon.BalloonTipTitle = messages[ERR_TITLE + language * STR_PER_LANG];
+            updaterIcon.BalloonTipText = messages[messageId+language*STR_PER_LANG] +additionInfo;
             updaterIcon.BalloonTipIcon = tipIcon;
             updaterIcon.ShowBalloonTip(30000);                        
         }
