@@ -44,20 +44,20 @@ namespace WindowsFormsApplication1
 
             switch (mainForm.GetStatMes())
             {
-                case 0: infoLabel.Text = strLab[4 + 10 * MainForm.GetLanguage()];
+                case 0: infoLabel.Text = strLab[SID_EXP + 10 * MainForm.GetLanguage()];
                     break;
                 case 1: if (mainForm.GetDaysLeft() > 3)
                     {
-                        infoLabel.Text = strLab[1 + 10 * MainForm.GetLanguage()] + strLab[3 + 10 * MainForm.GetLanguage()] + " " + mainForm.GetDaysLeft();
+                        infoLabel.Text = strLab[SID_EVAL1 + 10 * MainForm.GetLanguage()] + strLab[SID_EVAL3 + 10 * MainForm.GetLanguage()] + " " + mainForm.GetDaysLeft();
                     }
                     else
                     {
-                        infoLabel.Text = strLab[2 + 10 * MainForm.GetLanguage()] + strLab[3 + 10 * MainForm.GetLanguage()] + " " + mainForm.GetDaysLeft();
+                        infoLabel.Text = strLab[SID_EVAL2 + 10 * MainForm.GetLanguage()] + strLab[SID_EVAL3 + 10 * MainForm.GetLanguage()] + " " + mainForm.GetDaysLeft();
                     }
                     break;
-                case 2: infoLabel.Text = strLab[0 + 10 * MainForm.GetLanguage()];
+                case 2: infoLabel.Text = strLab[SID_ACT + 10 * MainForm.GetLanguage()];
                     break;
-                default: infoLabel.Text = strLab[4 + 10 * MainForm.GetLanguage()];
+                default: infoLabel.Text = strLab[SID_EXP + 10 * MainForm.GetLanguage()];
                     break;
 
             }

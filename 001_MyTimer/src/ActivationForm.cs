@@ -236,7 +236,7 @@ namespace WindowsFormsApplication1
 			// Загружаем кнопки из формы
 			closeButton.Image  = mainForm.trayImageList.Images[0];
 			resetButton.Image = buttonsList.Images[0];
-			activateButton.Image = buttonsList.Images[SID_ACTIV];
+			activateButton.Image = buttonsList.Images[3];
 			captionLabel.Text = strLabels[SID_CAPTION + 10 * MainForm.GetLanguage()];
 			
 			noteLabel.Text = strLabels[SID_NOTE + 10 * MainForm.GetLanguage()];

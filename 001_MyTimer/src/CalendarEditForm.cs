@@ -162,9 +162,9 @@ namespace WindowsFormsApplication1
             
             
             // Данные о расписании
-            startDatePicker.Value = mainForm.calendarEvents[367].startDate;
-            workingDaysBox.Value = mainForm.calendarEvents[367].workingDays;
-            freeDaysBox.Value = mainForm.calendarEvents[367].freeDays;
+            startDatePicker.Value = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].startDate;
+            workingDaysBox.Value = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].workingDays;
+            freeDaysBox.Value = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].freeDays;
 
             // Данные о событии
             captionBox.Text = mainForm.calendarEvents[dayOfYear].holidayName;
@@ -182,7 +182,7 @@ namespace WindowsFormsApplication1
             }
 
             // Кнопка расписания
-            if (mainForm.calendarEvents[367].IsActive())
+            if (mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive())
             {
                 sheduleButton.Image = calEditButtonList.Images[3];
             }
@@ -363,7 +363,7 @@ namespace WindowsFormsApplication1
         // ---- - Кнопка расписания - -------- - - - --- -
         private void sheduleButton_MouseMove(object sender, MouseEventArgs e)
         {
-            if (mainForm.calendarEvents[367].IsActive())
+            if (mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive())
             {
                 sheduleButton.Image = calEditButtonList.Images[4];
             }
@@ -378,7 +378,7 @@ namespace WindowsFormsApplication1
 
         private void sheduleButton_MouseDown(object sender, MouseEventArgs e)
         {
-            if (mainForm.calendarEvents[367].IsActive())
+            if (mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive())
             {
                 sheduleButton.Image = calEditButtonList.Images[5];
             }
@@ -390,7 +390,7 @@ namespace WindowsFormsApplication1
 
         private void sheduleButton_MouseLeave(object sender, EventArgs e)
         {
-            if (mainForm.calendarEvents[367].IsActive())
+            if (mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive())
             {
                 sheduleButton.Image = calEditButtonList.Images[3];
             }
@@ -408,15 +408,15 @@ namespace WindowsFormsApplication1
 
         private void sheduleButton_Click(object sender, EventArgs e)
         {
-            if (mainForm.calendarEvents[367].IsActive())
+            if (mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive())
             {
-                mainForm.calendarEvents[367].SetActive(false);
+                mainForm.calendarEvents[MainForm.SHEDULE_INDEX].SetActive(false);
                 sheduleButton.Image = calEditButtonList.Images[0];
             }
             else
             {
-                mainForm.calendarEvents[367].SetShedule(startDatePicker.Value, (int)workingDaysBox.Value, (int)freeDaysBox.Value);
-                mainForm.calendarEvents[367].SetActive(true);
+                mainForm.calendarEvents[MainForm.SHEDULE_INDEX].SetShedule(startDatePicker.Value, (int)workingDaysBox.Value, (int)freeDaysBox.Value);
+                mainForm.calendarEvents[MainForm.SHEDULE_INDEX].SetActive(true);
                 sheduleButton.Image = calEditButtonList.Images[3];
             }                                    
             
@@ -427,20 +427,20 @@ namespace WindowsFormsApplication1
 
         private void startDatePicker_CloseUp(object sender, EventArgs e)
         {
-            mainForm.calendarEvents[367].SetShedule(startDatePicker.Value, (int)workingDaysBox.Value, (int)freeDaysBox.Value);
-            if (mainForm.calendarEvents[367].IsActive()) calendarForm.UpdateCalendar();
+            mainForm.calendarEvents[MainForm.SHEDULE_INDEX].SetShedule(startDatePicker.Value, (int)workingDaysBox.Value, (int)freeDaysBox.Value);
+            if (mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive()) calendarForm.UpdateCalendar();
         }
 
         private void workingDaysBox_Click(object sender, EventArgs e)
         {
-            mainForm.calendarEvents[367].SetShedule(startDatePicker.Value, (int)workingDaysBox.Value, (int)freeDaysBox.Value);
-            if(mainForm.calendarEvents[367].IsActive()) calendarForm.UpdateCalendar();
+            mainForm.calendarEvents[MainForm.SHEDULE_INDEX].SetShedule(startDatePicker.Value, (int)workingDaysBox.Value, (int)freeDaysBox.Value);
+            if(mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive()) calendarForm.UpdateCalendar();
         }
 
         private void freeDaysBox_ValueChanged(object sender, EventArgs e)
         {
-            mainForm.calendarEvents[367].SetShedule(startDatePicker.Value, (int)workingDaysBox.Value, (int)freeDaysBox.Value);
-            if (mainForm.calendarEvents[367].IsActive()) calendarForm.UpdateCalendar();
+            mainForm.calendarEvents[MainForm.SHEDULE_INDEX].SetShedule(startDatePicker.Value, (int)workingDaysBox.Value, (int)freeDaysBox.Value);
+            if (mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive()) calendarForm.UpdateCalendar();
         }
 
 

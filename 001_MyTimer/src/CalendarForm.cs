@@ -214,9 +214,9 @@ namespace WindowsFormsApplication1
                     this.monthDays[row, col].SetForeColor(Color.Pink);
                 }
 
-                if (this.mainForm.calendarEvents[367].IsActive())
+                if (this.mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive())
                 {
-                    this.monthDays[row, col].SetShedule(this.mainForm.calendarEvents[367]);
+                    this.monthDays[row, col].SetShedule(this.mainForm.calendarEvents[MainForm.SHEDULE_INDEX]);
                 }
 
                 if (this.monthDays[row,col].IsEditing())
@@ -272,9 +272,9 @@ namespace WindowsFormsApplication1
                     this.monthDays[row, col].SetForeColor(Color.Pink);
                 }
 
-                if (this.mainForm.calendarEvents[367].IsActive())
+                if (this.mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive())
                 {
-                    this.monthDays[row, col].SetShedule(this.mainForm.calendarEvents[367]);
+                    this.monthDays[row, col].SetShedule(this.mainForm.calendarEvents[MainForm.SHEDULE_INDEX]);
                 }
 
                 if (this.monthDays[row, col].IsEditing())

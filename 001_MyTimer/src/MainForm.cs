@@ -10,7 +10,7 @@ namespace WindowsFormsApplication1
     {
         private const int MAX_EVENTS = 10;
         private const int CALENDAR_EVENTS = 368;
-        private const int SHEDULE_INDEX = 367;
+        public const int SHEDULE_INDEX = 367;
         private const int LIST_WIDTH = 250;
         private const int SID_DEFAULT = 0;
         private const int SID_TRAY_BUTTON = 1;
