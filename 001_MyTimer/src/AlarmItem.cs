@@ -152,11 +152,7 @@ namespace WindowsFormsApplication1
 
         public string GetDescription()
         {
-            string str = "";
-
-            str = MainForm.alarmEvents[index].description;
-
-            return str;
+            return MainForm.alarmEvents[index].description;
         }
 
         public void SetEveryday(bool on)

@@ -8,7 +8,7 @@ namespace WindowsFormsApplication1
     public partial class CalendarEditForm : Form
     {
 
-        // コンテナ
+        // Контейнер компонентов
         private System.ComponentModel.IContainer components = null;
 
         // Строки
