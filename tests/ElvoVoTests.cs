@@ -26,6 +26,9 @@ namespace ElvoVo.Tests
             MainForm.alarmSoundOnly = true;
             mainForm.SaveConfig();
             MainForm.alarmSoundOnly = false;
+            byte[] cutOff = File.ReadAllBytes(Path.Combine(startupPath, "event_3.ev"));
+            Array.Resize(ref cutOff, cutOff.Length - 3);
+            File.WriteAllBytes(Path.Combine(startupPath, "event_8.ev"), cutOff);
 
             Restart();
 
@@ -37,6 +40,9 @@ namespace ElvoVo.Tests
             Assert.IsTrue(MainForm.alarmSoundOnly);
             Assert.AreEqual(1, mainForm.GetStatMes(), "evaluation");
             Assert.That(mainForm.GetDaysLeft(), Is.InRange(1, 30));
+            Assert.IsFalse(MainForm.alarmEvents[8].IsActive(), "a cut-off event file loads as an empty event");
+            Assert.AreEqual("", MainForm.alarmEvents[8].description);
+            MainForm.alarmEvents[8].SaveEvent(8);   // the cut-off file is not left open
         }
 
         [Test]
@@ -152,9 +158,9 @@ namespace ElvoVo.Tests
                 Get<TextBox>(edit, "descriptionBox").Text = "Salary";
                 Click(Get<PictureBox>(edit, "holidayButton"));
                 Get<DateTimePicker>(edit, "startDatePicker").Value = new DateTime(2026, 1, 5);
-                Get<NumericUpDown>(edit, "workingDaysBox").Value = 2;
                 Get<NumericUpDown>(edit, "freeDaysBox").Value = 3;
                 Click(Get<PictureBox>(edit, "sheduleButton"));
+                Get<NumericUpDown>(edit, "workingDaysBox").Value = 2;   // typed or stepped, not clicked
                 Click(Get<PictureBox>(edit, "closeButton"));
             }))
                 Click(Get<Label>(firstDay, "dayLabel"));
@@ -165,6 +171,15 @@ namespace ElvoVo.Tests
             Assert.AreEqual(new object[] { "Payday", "Salary", true }, new object[] { note.holidayName, note.holidayDescr, note.IsActive() });
             Assert.AreEqual(new object[] { new DateTime(2026, 1, 5), 2, 3, true },
                 new object[] { shedule.startDate, shedule.workingDays, shedule.freeDays, shedule.IsActive() });
+
+            decimal[] shown = null;
+            using (OnForm<CalendarEditForm>(edit =>
+            {
+                shown = new[] { Get<NumericUpDown>(edit, "workingDaysBox").Value, Get<NumericUpDown>(edit, "freeDaysBox").Value };
+                Click(Get<PictureBox>(edit, "closeButton"));
+            }))
+                Click(Get<Label>(Get<Array>(OpenFromMenu<CalendarForm>("calendarItem"), "monthDays").GetValue(2, 0), "dayLabel"));
+            Assert.AreEqual(new decimal[] { 2, 3 }, shown, "the editor shows the saved schedule");
         }
 
         [Test]
@@ -176,6 +191,9 @@ namespace ElvoVo.Tests
             Get<ComboBox>(options, "languageCheck").SelectedIndex = 1;
             Get<CheckBox>(options, "autorunBox").Checked = true;
             Assert.IsTrue(OptionsForm.CheckAutorun());
+            // Mono's registry writes a key's values to disk when the key is closed, else seconds later.
+            StringAssert.Contains("ElvoVo", File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile),
+                ".mono/registry/CurrentUser/software/microsoft/windows/currentversion/run/values.xml")), "the Run key is closed");
             Get<CheckBox>(options, "alarmSoundOnly").Checked = true;
             Get<CheckBox>(options, "shiftModBox").Checked = true;
             typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)

@@ -218,18 +218,25 @@ namespace WindowsFormsApplication1
 
                 FileStream fs = File.Open(Application.StartupPath + "\\event_" + index + ".ev", FileMode.Open);
                 BinaryReader reader = new BinaryReader(fs);
+                try
+                {
+                    year = reader.ReadInt32();
+                    month = reader.ReadInt32();
+                    day = reader.ReadInt32();
+                    hour = reader.ReadInt32();
+                    min = reader.ReadInt32();
 
-                year = reader.ReadInt32();
-                month = reader.ReadInt32();
-                day = reader.ReadInt32();
-                hour = reader.ReadInt32();
-                min = reader.ReadInt32();
+                    active = reader.ReadBoolean();
+                    everyDay = reader.ReadBoolean();
+                    ringOn = reader.ReadBoolean();
 
-                active = reader.ReadBoolean();
-                everyDay = reader.ReadBoolean();
-                ringOn = reader.ReadBoolean();
-
-                description = reader.ReadString();
+                    description = reader.ReadString();
+                }
+                catch (EndOfStreamException)
+                {
+                    // Файл события обрезан: событие выключено и пусто
+                    Clear();
+                }
 
                 reader.Close();
                 fs.Close();

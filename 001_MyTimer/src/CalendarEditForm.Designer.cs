@@ -205,7 +205,7 @@ namespace WindowsFormsApplication1
             0,
             0,
             0});
-            this.workingDaysBox.Click += new System.EventHandler(this.workingDaysBox_Click);
+            this.workingDaysBox.ValueChanged += new System.EventHandler(this.workingDaysBox_ValueChanged);
             // 
             // sheduleButton
             // 

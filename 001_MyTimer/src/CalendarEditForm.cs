@@ -161,10 +161,11 @@ namespace WindowsFormsApplication1
             dataTab.TabPages[1].Text = strLabels[STR_PER_LANG * MainForm.GetLanguage() + SID_SHED_PAGE];
             
             
-            // Данные о расписании
+            // Данные о расписании (выходные берутся до того, как workingDaysBox_ValueChanged перепишет расписание)
+            int freeDays = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].freeDays;
             startDatePicker.Value = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].startDate;
             workingDaysBox.Value = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].workingDays;
-            freeDaysBox.Value = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].freeDays;
+            freeDaysBox.Value = freeDays;
 
             // Данные о событии
             captionBox.Text = mainForm.calendarEvents[dayOfYear].holidayName;
@@ -431,7 +432,7 @@ namespace WindowsFormsApplication1
             if (mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive()) calendarForm.UpdateCalendar();
         }
 
-        private void workingDaysBox_Click(object sender, EventArgs e)
+        private void workingDaysBox_ValueChanged(object sender, EventArgs e)
         {
             mainForm.calendarEvents[MainForm.SHEDULE_INDEX].SetShedule(startDatePicker.Value, (int)workingDaysBox.Value, (int)freeDaysBox.Value);
             if(mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive()) calendarForm.UpdateCalendar();

@@ -126,18 +126,20 @@ namespace WindowsFormsApplication1
             if (Environment.Is64BitOperatingSystem)
             {
                 rk = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Registry64).OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\");
-                if (rk.GetValue("ElvoVo") != null)
-                    return true;
-                else
-                    return false;
+                using (rk)
+                    if (rk.GetValue("ElvoVo") != null)
+                        return true;
+                    else
+                        return false;
             }
             else
             {
                 rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\");
-                if (rk.GetValue("ElvoVo") != null)
-                    return true;
-                else
-                    return false;
+                using (rk)
+                    if (rk.GetValue("ElvoVo") != null)
+                        return true;
+                    else
+                        return false;
             }
         }
 
@@ -154,14 +156,15 @@ namespace WindowsFormsApplication1
                 rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run\", true);
             }
 
-            if (state)
-            {
-                rk.SetValue("ElvoVo", Application.ExecutablePath);
-            }
-            else
-            {
-                rk.DeleteValue("ElvoVo", false);
-            }
+            using (rk)
+                if (state)
+                {
+                    rk.SetValue("ElvoVo", Application.ExecutablePath);
+                }
+                else
+                {
+                    rk.DeleteValue("ElvoVo", false);
+                }
 
 
         }
