@@ -37,14 +37,14 @@ namespace ElvoVo.Tests
         }
 
         // Runs the updater on the folder until its log is final; returns the log.
-        string RunUpdater(int offeredVersion, bool withElvoVo)
+        string RunUpdater(string offeredVersion, bool withElvoVo)
         {
             File.WriteAllText(Path.Combine(offer, "recommendations.txt"), offeredVersion + "\n1\nhttp://127.0.0.1:" + PORT + "/new_file.txt\n");
             foreach (string file in new[] { "ElvoVoUpdater.exe", "libuser32.so" })
-                File.Copy(Path.Combine(bin, file), Path.Combine(folder, file));
+                File.Copy(Path.Combine(bin, file), Path.Combine(folder, file), true);
             File.WriteAllText(Path.Combine(folder, "ElvoVoUpdater.exe.config"), Regex.Replace(File.ReadAllText(Path.Combine(bin, "ElvoVoUpdater.exe.config")),
                 "<value>.*</value>", "<value>http://127.0.0.1:" + PORT + "/recommendations.txt</value>"));
-            if (withElvoVo) File.Copy(Path.Combine(bin, "ElvoVo.exe"), Path.Combine(folder, "ElvoVo.exe"));
+            if (withElvoVo) File.Copy(Path.Combine(bin, "ElvoVo.exe"), Path.Combine(folder, "ElvoVo.exe"), true);
 
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "ElvoVoUpdater.exe") + "\"");
             start.UseShellExecute = false;
@@ -69,8 +69,9 @@ namespace ElvoVo.Tests
         [Test]
         public void NewerOfferIsInstalled()
         {
-            string log = RunUpdater(301, true);
+            string log = RunUpdater("301", true);
 
+            StringAssert.StartsWith("Updating process.", log, "plain text");
             StringAssert.Contains("Updates were installed", log);
             Assert.AreEqual("new", File.ReadAllText(Path.Combine(folder, "new_file.txt")));
             Assert.IsFalse(Directory.Exists(Path.Combine(folder, "updates")));
@@ -79,14 +80,17 @@ namespace ElvoVo.Tests
         [Test]
         public void FolderWithoutElvoVoIsAnError()
         {
-            StringAssert.Contains("ElvoVo.exe doesn't exist in the updater folder", RunUpdater(301, false));
+            StringAssert.Contains("ElvoVo.exe doesn't exist in the updater folder", RunUpdater("301", false));
             Assert.IsFalse(File.Exists(Path.Combine(folder, "new_file.txt")));
         }
 
         [Test]
-        public void OfferThatIsNotNewerInstallsNothing()
+        public void OfferThatIsNotNewerOrUnreadableInstallsNothing()
         {
-            StringAssert.Contains("The latest version of ElvoVo is already installed", RunUpdater(300, true));
+            string log = RunUpdater("3.1", true);
+            StringAssert.Contains("Can't read the recommendation file", log);
+            StringAssert.DoesNotContain("already installed", log);
+            StringAssert.Contains("The latest version of ElvoVo is already installed", RunUpdater("300", true));
             Assert.IsFalse(File.Exists(Path.Combine(folder, "new_file.txt")));
             Assert.IsFalse(Directory.Exists(Path.Combine(folder, "updates")));
         }

@@ -106,6 +106,9 @@ namespace ElvoVoUpdater
                 catch (Exception ex)
                 {
                     informationBox.AppendText("Can't read the recommendation file: " + ex.Message + "\r\n");
+                    AddToLog(informationBox.Text);
+                    Close();
+                    return;
                 }
                 finally
                 {
@@ -324,14 +327,14 @@ namespace ElvoVoUpdater
         private int AddToLog(string txt)
         {
             FileStream fs = null;
-            BinaryWriter binWriter = null;
+            StreamWriter writer = null;
             string path = Application.StartupPath + "\\updates_log.txt";
 
             try
             {
                 fs = File.Create(path);
-                binWriter = new BinaryWriter(fs);
-                binWriter.Write(txt);
+                writer = new StreamWriter(fs);
+                writer.Write(txt);
             }
             catch (Exception)
             {
@@ -340,8 +343,8 @@ namespace ElvoVoUpdater
             }
             finally
             {
-                if (binWriter != null)
-                    binWriter.Close();
+                if (writer != null)
+                    writer.Close();
                 if (fs != null)
                     fs.Close();
             }
