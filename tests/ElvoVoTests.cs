@@ -150,20 +150,23 @@ namespace ElvoVo.Tests
             object firstDay = null;
             foreach (object item in Get<Array>(calendar, "monthDays"))
                 if (item != null && Get<Label>(item, "dayLabel").Text == "1" && Get<Label>(item, "dayLabel").Visible) firstDay = item;
-            int dayOfYear = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).DayOfYear;
+            int dayOfYear = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).DayOfYear, typedWorkingDays = 0;
 
             using (OnForm<CalendarEditForm>(edit =>
             {
                 Get<TextBox>(edit, "captionBox").Text = "Payday";
                 Get<TextBox>(edit, "descriptionBox").Text = "Salary";
                 Click(Get<PictureBox>(edit, "holidayButton"));
-                Get<DateTimePicker>(edit, "startDatePicker").Value = new DateTime(2026, 1, 5);
                 Get<NumericUpDown>(edit, "freeDaysBox").Value = 3;
                 Click(Get<PictureBox>(edit, "sheduleButton"));
-                Get<NumericUpDown>(edit, "workingDaysBox").Value = 2;   // typed or stepped, not clicked
+                // typed or stepped, not clicked or picked from the drop-down
+                Get<NumericUpDown>(edit, "workingDaysBox").Value = 2;
+                typedWorkingDays = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].workingDays;
+                Get<DateTimePicker>(edit, "startDatePicker").Value = new DateTime(2026, 1, 5);
                 Click(Get<PictureBox>(edit, "closeButton"));
             }))
                 Click(Get<Label>(firstDay, "dayLabel"));
+            Assert.AreEqual(2, typedWorkingDays);
 
             Restart();
 

@@ -252,7 +252,7 @@ namespace WindowsFormsApplication1
             this.startDatePicker.Name = "startDatePicker";
             this.startDatePicker.Size = new System.Drawing.Size(200, 20);
             this.startDatePicker.TabIndex = 1;
-            this.startDatePicker.CloseUp += new System.EventHandler(this.startDatePicker_CloseUp);
+            this.startDatePicker.ValueChanged += new System.EventHandler(this.startDatePicker_ValueChanged);
             // 
             // dateLabel
             // 

@@ -161,10 +161,11 @@ namespace WindowsFormsApplication1
             dataTab.TabPages[1].Text = strLabels[STR_PER_LANG * MainForm.GetLanguage() + SID_SHED_PAGE];
             
             
-            // Данные о расписании (выходные берутся до того, как workingDaysBox_ValueChanged перепишет расписание)
+            // Данные о расписании (рабочие дни и выходные берутся до того, как обработчики ValueChanged перепишут расписание)
+            int workingDays = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].workingDays;
             int freeDays = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].freeDays;
             startDatePicker.Value = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].startDate;
-            workingDaysBox.Value = mainForm.calendarEvents[MainForm.SHEDULE_INDEX].workingDays;
+            workingDaysBox.Value = workingDays;
             freeDaysBox.Value = freeDays;
 
             // Данные о событии
@@ -426,7 +427,7 @@ namespace WindowsFormsApplication1
         }
 
 
-        private void startDatePicker_CloseUp(object sender, EventArgs e)
+        private void startDatePicker_ValueChanged(object sender, EventArgs e)
         {
             mainForm.calendarEvents[MainForm.SHEDULE_INDEX].SetShedule(startDatePicker.Value, (int)workingDaysBox.Value, (int)freeDaysBox.Value);
             if (mainForm.calendarEvents[MainForm.SHEDULE_INDEX].IsActive()) calendarForm.UpdateCalendar();
